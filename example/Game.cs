@@ -59,6 +59,14 @@ public static class Game
             + " | showing: " + string.Join(", ", panels.Where(Showing).Select(g => g.name));
     }
 
+    /// <summary>A button on the holder panel: it can be pressed only while the holder shows.</summary>
+    static void Button(string name, GameObject holder, Action press) =>
+        buttons[name] = () =>
+        {
+            if (Showing(holder)) press();
+            else Console.WriteLine(name + " is not showing");
+        };
+
     static bool Showing(GameObject g)
     {
         for (var t = g.transform; t; t = t.parent)
@@ -150,20 +158,21 @@ public static class Game
         var menu = Panel("Menu", canvas);
         var logo = Panel("Logo", canvas);
         var startButton = Panel("StartButton", canvas);
-        var gameMenu = Panel("GameMenu", canvas);
+        var gameMenu = Panel("GameMenu", canvas, false);
         var pause = Panel("PauseButton", gameMenu);
         var play = Panel("PlayButton", gameMenu);
-        var revive = Panel("Revive", canvas);
-        var outOfLives = Panel("OutOfLives", canvas);
+        var revive = Panel("Revive", canvas, false);
+        var outOfLives = Panel("OutOfLives", canvas, false);
         var settingsPanel = Panel("Settings", canvas);
         int settingsImages = images.Count - 1;
         var toggles = new[] { "MusicOn", "MusicOff", "SfxOn", "SfxOff", "VibrationOn", "VibrationOff", "TutorialOn", "TutorialOff" }
             .ToDictionary(n => n, n => Panel(n, settingsPanel));
         var settingsUIImages = images.Skip(settingsImages).ToArray();
         var ballPanel = Panel("BallSelect", canvas);
+        settingsPanel.transform.localPosition = ballPanel.transform.localPosition = off;
         var tutorial = Make("Tutorial", canvas, ui: true);
-        var touchStep = Panel("TouchTutorial", tutorial);
-        var gemStep = Panel("GemTutorial", tutorial);
+        var touchStep = Panel("TouchTutorial", tutorial, false);
+        var gemStep = Panel("GemTutorial", tutorial, false);
         var achievementDone = Panel("HelloNewbieDone", canvas, false);
         var themeMusic = Panel("ThemeMusic", null, false);
         themeMusic.AddComponent<AudioSource>();
@@ -174,6 +183,7 @@ public static class Game
         high = Label("HighScore", canvas);
         best = Label("BestLevel", canvas);
         compliment = Label("Compliment", canvas, "");
+        compliment.gameObject.SetActive(false);
         var meter = Make("LevelMeter", canvas, ui: true).AddComponent<Image>();
         var menuFinger = Make("MenuFinger", menu, ui: true);
         var tutorialFinger = Make("TutorialFinger", touchStep, ui: true);
@@ -254,29 +264,29 @@ public static class Game
             "col", colors, "Paths", new[] { PathPrefab("Path0", 1), PathPrefab("Path1", 1), PathPrefab("Path2", -1) },
             "LevelChangePath", gate, "tm", tm, "PathPos", new Vector3(0, -1, 100));
 
-        // The buttons and the handlers they are wired to
-        buttons["Start"] = ui.StartButton;
-        buttons["Pause"] = ui.PauseButton;
-        buttons["Play"] = ui.PlayButton;
-        buttons["Menu"] = ui.MenuButton;
-        buttons["Settings"] = settings.SettingsButton;
-        buttons["SettingsExit"] = settings.ExitButton;
-        buttons["Music"] = settings.MusicButton;
-        buttons["Sfx"] = settings.SfxButton;
-        buttons["Vibration"] = settings.VibrationButton;
-        buttons["Tutorial"] = settings.TutorialButton;
-        buttons["BallSelect"] = ballSelect.BallSelectButton;
-        buttons["BallSelectExit"] = ballSelect.ExitButton;
-        buttons["Left"] = player.onLeftClick;
-        buttons["Right"] = player.onRightClick;
-        buttons["Revive"] = () =>
+        // The buttons, the panels that hold them and the handlers they are wired to
+        Button("Start", startButton, ui.StartButton);
+        Button("Pause", pause, ui.PauseButton);
+        Button("Play", play, ui.PlayButton);
+        Button("Menu", play, ui.MenuButton);
+        Button("Settings", menu, settings.SettingsButton);
+        Button("SettingsExit", settingsPanel, settings.ExitButton);
+        Button("Music", settingsPanel, settings.MusicButton);
+        Button("Sfx", settingsPanel, settings.SfxButton);
+        Button("Vibration", settingsPanel, settings.VibrationButton);
+        Button("Tutorial", settingsPanel, settings.TutorialButton);
+        Button("BallSelect", menu, ballSelect.BallSelectButton);
+        Button("BallSelectExit", ballPanel, ballSelect.ExitButton);
+        Button("Left", gameMenu, player.onLeftClick);
+        Button("Right", gameMenu, player.onRightClick);
+        Button("Revive", revive, () =>
         {
             player.RewardButton();
             player.GenerateLife();
-        };
-        buttons["Restart"] = player.FirstLevel;
-        buttons["Rate"] = rate.onRateButton;
-        buttons["TutorialNext"] = tm.GemTutorialLoad;
-        buttons["TutorialClose"] = tm.CloseTutorial;
+        });
+        Button("Restart", outOfLives, player.FirstLevel);
+        Button("Rate", menu, rate.onRateButton);
+        Button("TutorialNext", touchStep, tm.GemTutorialLoad);
+        Button("TutorialClose", gemStep, tm.CloseTutorial);
     }
 }

@@ -106,7 +106,8 @@ public class Player : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.localPosition = Vector3.zero;
+        MoveForward();
+        MovingLeftorRight();
         int c = LevelInt + 1;
         LevelSpeeds();
 
@@ -267,7 +268,7 @@ public class Player : MonoBehaviour
             }
             else
             {
-                Invoke("LifeReward", 0.5f);
+                Invoke("GameOver", 0.5f);
             }
             cl.enabled = false;
         }

@@ -129,7 +129,8 @@ public class UIManager : MonoBehaviour
     }
     public void MenuButton()
     {
-        // Loads build index 1; Time.timeScale is global and keeps its value across the load.
+        // Loads build index 1; Time.timeScale is global and keeps its value across the load, so it is set back.
+        Time.timeScale = 1;
         SceneManager.LoadScene(1);
     }
 }

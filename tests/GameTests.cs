@@ -42,6 +42,45 @@ public class GameTests
         Assert.Contains("showing: GameMenu, PlayButton,", Game.Play("Space 1"));
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("showing: GameMenu, PauseButton,", Game.Play("Play 1"));
-        Assert.Contains("showing: Menu, Logo, StartButton,", Game.Play("Start 2 Menu 2"));
+        Assert.Contains("showing: Menu, Logo, StartButton,", Game.Play("Pause Menu 2"));
+        Game.Play("S 10");
+        Assert.True(Game.Objects["Ball"].transform.position.z > 0);
+    }
+
+    [Fact]
+    public void J3_TheBallRollsSteersALaneAndScores()
+    {
+        NewGame();
+
+        var status = Game.Play("S 100 A 30");
+        var ball = Game.Objects["Ball"].transform.position;
+        Assert.InRange(ball.z, 30, 40);
+        Assert.InRange(ball.x, -1, -0.99f);
+        Assert.Contains("score 1 | level 1 | next 2", status);
+        Assert.Equal(ball.z, Game.Objects["Camera"].transform.position.z);
+        Assert.Equal(ball.x, Game.Objects["Trail"].transform.position.x);
+        Game.Play("Right Right D 30");
+        Assert.InRange(Game.Objects["Ball"].transform.position.x, 0.99f, 1);
+    }
+
+    [Fact]
+    public void J6_ACrashTakesTheLifeAReviveRollsOnFromTheCheckpointASecondCrashEndsTheGame()
+    {
+        NewGame();
+
+        var status = Game.Play("S A 600");
+        Assert.Contains("life 0", status);
+        Assert.Contains("Revive", status);
+        Assert.False(Game.Objects["PlayerMeshes"].activeSelf);
+        Assert.Contains("[sound] Dead", output.ToString());
+        Assert.Contains("[ad] interstitial ca-app-pub-3940256099942544/1033173712 shown", output.ToString());
+        status = Game.Play("Revive 1");
+        Assert.Contains("z 110.26 | life 1", status);
+        Assert.DoesNotContain("Revive", status);
+        status = Game.Play("200");
+        Assert.Contains("life 0", status);
+        Assert.Contains("OutOfLives", status);
+        Assert.Equal("scene 1", Game.Play("Restart 2").Substring(0, 7));
+        Assert.Contains("[scene] 0 loaded", output.ToString().Substring(output.ToString().LastIndexOf("[sound] Dead")));
     }
 }
