@@ -17,7 +17,8 @@ public class Audiomanager : MonoBehaviour {
     }
 
     void Update() {
-
+        // "Sfxon" is 0 for on and 1 for off, as SettingsUI stores it.
+        audio.mute = PlayerPrefs.GetInt("Sfxon") == 1;
     }
 
     /// <summary>
