@@ -53,7 +53,8 @@ public static class Game
         var ball = Objects["Ball"];
         var player = ball.GetComponent<Player>();
         var p = ball.transform.position;
-        return $"scene 1 | x {p.x:0.00} z {p.z:0.00} | life {player.Life} | streak {ball.GetComponent<BallParticles>().CollectedCoins}"
+        var mesh = Objects.Values.FirstOrDefault(g => g.transform.parent == Objects["PlayerMeshes"].transform && g.activeInHierarchy);
+        return $"scene 1 | {mesh?.name ?? "no ball"} x {p.x:0.00} z {p.z:0.00} | life {player.Life} | streak {ball.GetComponent<BallParticles>().CollectedCoins}"
             + $" | score {score.text} | level {level.text} | next {next.text} | gems {gems.text} | high {high.text} | best {best.text}"
             + $" | compliment {(compliment.gameObject.activeSelf ? compliment.text : "-")}"
             + " | showing: " + string.Join(", ", panels.Where(Showing).Select(g => g.name));
@@ -231,6 +232,7 @@ public static class Game
             "TutorialOnUI", toggles["TutorialOn"], "TutorialOffUI", toggles["TutorialOff"], "ThemeSound", themeMusic,
             "Obs", obsMaterial, "UIImages", settingsUIImages, "tm", tm);
         var ballSelect = Add<BallSelectManager>(ballPanel, "OffScreenPos", off, "OnScreenPOs", onScreen, "MenuUi", menu);
+        var ballsSelect = ballPanel.AddComponent<BallsSelect>();
         var compliments = Add<Compliments>(Make("Compliments"), "ComplimentUI", compliment,
             "ComplimentsList", new[] { "Great!", "Awesome!", "Perfect!" }, "ply", player, "StartSize", 40);
         var gemsUI = Add<GemsUI>(gems.gameObject, "ply", player);
@@ -277,6 +279,11 @@ public static class Game
         Button("Tutorial", settingsPanel, settings.TutorialButton);
         Button("BallSelect", menu, ballSelect.BallSelectButton);
         Button("BallSelectExit", ballPanel, ballSelect.ExitButton);
+        for (int i = 0; i < 3; i++)
+        {
+            int ballNo = i;
+            Button("Ball" + ballNo, ballPanel, () => ballsSelect.SelectBall(ballNo));
+        }
         Button("Left", gameMenu, player.onLeftClick);
         Button("Right", gameMenu, player.onRightClick);
         Button("Revive", revive, () =>

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -99,5 +100,16 @@ public class GameTests
         Assert.DoesNotContain("[sound]", output.ToString().Substring(before));
         Assert.DoesNotContain("[vibrate]", output.ToString().Substring(before));
         Assert.False(Game.Objects["ThemeMusic"].activeSelf);
+    }
+
+    [Fact]
+    public void J10_APickedBallShowsItsMeshAloneAndIsKeptAcrossRuns()
+    {
+        NewGame();
+
+        Assert.Contains("showing: Logo, StartButton, BallSelect,", Game.Play("BallSelect Ball2 1"));
+        Assert.Contains("| Ball2 x 0.00 z 0.00 | life 1 | streak 0 | score 0 | level 1 | next 2 | gems 0 | high 0 | best 1 | compliment - | showing: Menu,", Game.Play("BallSelectExit 1"));
+        Game.Start();
+        Assert.Equal(new[] { false, false, true }, new[] { "Ball0", "Ball1", "Ball2" }.Select(b => Game.Objects[b].activeSelf));
     }
 }
