@@ -162,7 +162,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => Engine.pressed.Contains(key);
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable }
 
     public static class Application
     {

@@ -135,7 +135,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
