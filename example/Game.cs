@@ -264,7 +264,7 @@ public static class Game
             "gemui", gemsUI, "LevelChangeSpeed", 40f, "moveSpeed", 10f, "PlayerMeshes", meshes);
         Add<ObsctaclesInstantiate>(ball, "MaxLevelMeter", 400f, "Meter", meter, "LevelMeterPath", Make("LevelMeterPath"), "gm", gm,
             "col", colors, "Paths", new[] { PathPrefab("Path0", 1), PathPrefab("Path1", 1), PathPrefab("Path2", -1) },
-            "LevelChangePath", gate, "tm", tm, "PathPos", new Vector3(0, -1, 100));
+            "LevelChangePath", gate, "tm", tm);
 
         // The buttons, the panels that hold them and the handlers they are wired to
         Button("Start", startButton, ui.StartButton);

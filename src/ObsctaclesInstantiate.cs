@@ -52,6 +52,7 @@ public class ObsctaclesInstantiate : MonoBehaviour
     {
         //the paths to be spawned after each other
         pathPosZ = 100;
+        PathPos = new Vector3(0, -1, pathPosZ);
 
         //Path counter for the level change every 3 paths
         PathCounter = 0;

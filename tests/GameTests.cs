@@ -74,6 +74,7 @@ public class GameTests
     public void J4_EveryThirdSpawnIsALevelGatePassingItRaisesTheLevelAndTheSpeedFollows()
     {
         NewGame();
+        Assert.Equal(100, UnityEngine.Object.FindObjectOfType<Gems>().transform.parent.position.z);
         var background = Get<Camera>("Camera").backgroundColor;
         Game.Play("C 1");
         Assert.NotEqual(background, Get<Camera>("Camera").backgroundColor);
