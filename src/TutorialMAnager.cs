@@ -21,7 +21,10 @@ public class TutorialMAnager : MonoBehaviour {
     void Start () {
         GemTutorial.SetActive(false);
         TouchTutorial.SetActive(false);
-        PlayerPrefs.HasKey("tutorial");
+        if (PlayerPrefs.HasKey("tutorial"))
+        {
+            tutorial = PlayerPrefs.GetInt("tutorial") == 1;
+        }
         PlayerPrefs.HasKey("Checked");
         
        

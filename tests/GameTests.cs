@@ -171,9 +171,9 @@ public class GameTests
             Game.Play("Settings Music Sfx Vibration Tutorial 1"));
         Assert.EndsWith("showing: Menu, Logo, StartButton", Game.Play("SettingsExit 1"));
         Game.Start();
-        Assert.EndsWith("showing: Logo, StartButton, Settings, MusicOff, SfxOff, VibrationOff, TutorialOff", Game.Play("Settings 1"));
+        Assert.EndsWith("showing: Logo, StartButton, Settings, MusicOff, SfxOff, VibrationOff, TutorialOn", Game.Play("Settings 1"));
         int before = output.ToString().Length;
-        Assert.Contains("gems 1", Game.Play("SettingsExit S 600"));
+        Assert.Contains("gems 1", Game.Play("Tutorial SettingsExit S 600"));
         Assert.DoesNotContain("[sound]", output.ToString().Substring(before));
         Assert.DoesNotContain("[vibrate]", output.ToString().Substring(before));
         Assert.False(Game.Objects["ThemeMusic"].activeSelf);
