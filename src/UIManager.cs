@@ -104,6 +104,7 @@ public class UIManager : MonoBehaviour
     {
         MainMenu = false;
         GameStart = true;
+        Time.timeScale = 1;
 
     }
 

@@ -50,6 +50,7 @@ public class GameTests
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("showing: GameMenu, PauseButton,", Game.Play("Play 1"));
         Assert.Contains("showing: Menu, Logo, StartButton,", Game.Play("Pause Menu 2"));
+        Assert.Equal(1, Time.timeScale);
         Game.Play("S 10");
         Assert.True(Game.Objects["Ball"].transform.position.z > 0);
     }
