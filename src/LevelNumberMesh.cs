@@ -17,7 +17,7 @@ public class LevelNumberMesh : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // LevelInt counts from zero, so LevelInt 0 is shown as "Level 1".
+        // The gate shows the level that passing it leads to, one above LevelInt, as the HUD's next level does.
         int levelint = ply.LevelInt + 1;
         string levelintstring = levelint.ToString();
         textm.text = "Level " + levelintstring + "";
