@@ -39,23 +39,11 @@ public class FingerpointerUIMenu : MonoBehaviour
         // and give 0.5.
         if (FingerMfR <= 0.5f)
         {
-            var fl = true;
-            if (fl)
-            {
-                var fr = false;
-                ScaleValue = FingerMfL + 1.0f;
-            }
-
+            ScaleValue = FingerMfL + 1.0f;
         }
         if (FingerMfR >= 0.5f)
         {
-            var fr = true;
-            if (fr)
-            {
-                var fl = false;
-                ScaleValue = FingerMfR;
-            }
-
+            ScaleValue = FingerMfR;
         }
 
         // x and y share the value; the clamp keeps scale in 0..1.

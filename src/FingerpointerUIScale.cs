@@ -43,23 +43,11 @@ public class FingerpointerUIScale : MonoBehaviour
             // e.g. f 0.2 gives 0.8 and f 0.9 gives 0.9.
             if (FingerMfR <= 0.5f)
             {
-                var fl = true;
-                if (fl)
-                {
-                    var fr = false;
-                    ScaleValue = FingerMfL + 1.0f;
-                }
-
+                ScaleValue = FingerMfL + 1.0f;
             }
             if (FingerMfR >= 0.5f)
             {
-                var fr = true;
-                if (fr)
-                {
-                    var fl = false;
-                    ScaleValue = FingerMfR;
-                }
-
+                ScaleValue = FingerMfR;
             }
 
             // Clamped to 0..1 so the pointer never grows beyond its unit size.

@@ -19,7 +19,6 @@ public class LevelNumberMesh : MonoBehaviour
     {
         // The gate shows the level that passing it leads to, one above LevelInt, as the HUD's next level does.
         int levelint = ply.LevelInt + 1;
-        string levelintstring = levelint.ToString();
-        textm.text = "Level " + levelintstring + "";
+        textm.text = "Level " + levelint.ToString() + "";
     }
 }

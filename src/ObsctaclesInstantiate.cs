@@ -96,45 +96,33 @@ public class ObsctaclesInstantiate : MonoBehaviour
     //This is used when the ball enters the triggers and satisfies the requirments 
     private void OnTriggerEnter(Collider other)
     {
-        // fl2 is a new local on every trigger, so the block below always runs when the tag
-        // matches.
-        var fl2 = true;
-
         //Checks the tag for the level change path gameobject , I used tags cause I had issues with the unity clonning system messing with my scripts
         if (other.gameObject.tag == "LevelChangePath")
         {
-            if (fl2)
-            {
-                
-
-                //Calls the level change music via the game manager rather than GameObject.Find
-                AudioM.LevelChangeMusic();
-                //Debugging position for later
-                print(other.transform.position);
-                //Changing Int to show on the screen
-                player.LevelInt = player.LevelInt + 1;
-                //Shut off Scoring for the player
-                player.Scoring = false;
-                //Change the color to the next color
-                col.SendMessage("ChangeColor");
-                //Send a message so i can call the correct bool
-                levelChanged = true;
-                //Particle 
-                bParticles.LevelChange = true;
-                //Changing the particle systems for ball and Trail collisions
-                bParticles.LevelChange = true;
-                //Changes the meter Transform position so it can start to measure again 
-                LevelMeterPath.transform.position = other.gameObject.transform.position;
-                //Speeding up the player to make it look like its passing through
-                player.ForwardSpeed = player.LevelChangeSpeed;
-                //Calling the next Path now
-                PathInst();
-                //Vibrations to show that the player will change the play
-                Vibrations.Vibrate(250);
-
-                //Stop This function
-                fl2 = false;
-            }
+            //Calls the level change music via the game manager rather than GameObject.Find
+            AudioM.LevelChangeMusic();
+            //Debugging position for later
+            print(other.transform.position);
+            //Changing Int to show on the screen
+            player.LevelInt = player.LevelInt + 1;
+            //Shut off Scoring for the player
+            player.Scoring = false;
+            //Change the color to the next color
+            col.SendMessage("ChangeColor");
+            //Send a message so i can call the correct bool
+            levelChanged = true;
+            //Particle 
+            bParticles.LevelChange = true;
+            //Changing the particle systems for ball and Trail collisions
+            bParticles.LevelChange = true;
+            //Changes the meter Transform position so it can start to measure again 
+            LevelMeterPath.transform.position = other.gameObject.transform.position;
+            //Speeding up the player to make it look like its passing through
+            player.ForwardSpeed = player.LevelChangeSpeed;
+            //Calling the next Path now
+            PathInst();
+            //Vibrations to show that the player will change the play
+            Vibrations.Vibrate(250);
         }
 
         // Every third "PathInst" trigger spawns a LevelChangePath instead of a normal path; the
@@ -177,9 +165,8 @@ public class ObsctaclesInstantiate : MonoBehaviour
             // The tutorial runs while "tutorials" is not 1 and is then stored as 1, so it shows
             // only until the first time it has run.
             print("Yes");
-            var fl4 = true;
             //Tutorial Script call via the TutorialManager
-            if (fl4 == true && PlayerPrefs.GetInt("tutorials") != 1)
+            if (PlayerPrefs.GetInt("tutorials") != 1)
             {
                 PlayerPrefs.SetInt("tutorials", 0);
                 tm.tutorial = true;
@@ -187,12 +174,6 @@ public class ObsctaclesInstantiate : MonoBehaviour
             else
             {
 
-            }
-
-            if (PlayerPrefs.GetInt("tutorials") == 1)
-            {
-              
-                fl4 = false;
             }
 
             if (tm.tutorial == true)

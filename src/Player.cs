@@ -166,8 +166,7 @@ public class Player : MonoBehaviour
             {
                 compli.StartCompliment();
                 bParticle.DestroyObs = true;
-                GameObject g = other.gameObject;
-                Destroy(g);
+                Destroy(other.gameObject);
 #if UNITY_ANDROID
                 Vibrations.Vibrate(200);
 #endif
@@ -189,12 +188,11 @@ public class Player : MonoBehaviour
             gem = other.gameObject.GetComponent<Gems>();
             gem.UnCoin();
             compli.StartCompliment();
-            GameObject g = other.gameObject;
             Coined = true;
             if (Coined == true)
             {
                 gemui.TotalGems = gemui.TotalGems + 1;
-                Destroy(g);
+                Destroy(other.gameObject);
                 if (bParticle.CollectedCoins >= 5)
                 {
                     audioM.fifthCoinMusic();
@@ -220,8 +218,7 @@ public class Player : MonoBehaviour
         {
             gem = other.gameObject.GetComponentInParent<Gems>();
             gem.Coin();
-            GameObject g = other.gameObject;
-            Destroy(g);
+            Destroy(other.gameObject);
             bParticle.CollectedCoins = 0;
             compli.MissedCompliment();
 

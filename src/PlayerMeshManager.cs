@@ -9,20 +9,10 @@ public class PlayerMeshManager : MonoBehaviour {
 
     [SerializeField] private GameObject[] Meshes;
     public int BallNo=0;
-    bool zero;
 	// Use this for initialization
 	void Start () {
 
         if (PlayerPrefs.GetInt("BallSelectNo") == 0)
-        {
-            zero = true;
-        }
-        else
-        {
-            zero = false;
-        }
-
-        if (zero == true)
         {
              BallNo = 0;
         }
