@@ -35,7 +35,7 @@ public class Compliments : MonoBehaviour
 
         //Sets the font Size at start up
         ComplimentUI.fontSize = StartSize;
-        // MaxSize starts equal to StartSize, so stopComplment always hides the text.
+        // MaxSize starts equal to StartSize, so stopCompliment always hides the text.
         MaxSize = StartSize;
 
         //Disables the Objects at start up
@@ -145,7 +145,7 @@ public class Compliments : MonoBehaviour
     }
 
     //This Stops the compliment from appearing
-    void stopComplment()
+    void stopCompliment()
     {
         // MaxSize is reset to StartSize, so the check below always passes and the text is hidden.
         MaxSize = Mathf.Clamp(MaxSize, StartSize, SetSize);
@@ -161,7 +161,7 @@ public class Compliments : MonoBehaviour
     void DisableCompliment()
     {
         Compliment = false;
-        stopComplment();
+        stopCompliment();
     }
 
     //Used to enable the compliment

@@ -16,13 +16,13 @@ public class Oscillator : MonoBehaviour
     /// Oscillates around the position taken at Start; the offset runs from zero to the full
     /// movementVector.
     /// </summary>
-    Vector3 startinpPos;
+    Vector3 startingPos;
 
     public float movementF;
 
     void Start()
     {
-        startinpPos = transform.position;
+        startingPos = transform.position;
     }
 
     void Update()
@@ -41,7 +41,7 @@ public class Oscillator : MonoBehaviour
         // Maps the sine range -1..1 to 0..1, e.g. a sine of 0 gives 0.5.
         movementFactor = rawSinWave / 2f + 0.5f;
         Vector3 offset = movementVector * movementFactor;
-        transform.position = startinpPos + offset;
+        transform.position = startingPos + offset;
 
        
     }

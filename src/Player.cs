@@ -108,11 +108,11 @@ public class Player : MonoBehaviour
     {
         MoveForward();
         MovingLeftorRight();
-        int c = LevelInt + 1;
+        int nextLevel = LevelInt + 1;
         LevelSpeeds();
 
         LevelNumber.text = LevelInt.ToString();
-        NextLevelNumber.text = c.ToString();
+        NextLevelNumber.text = nextLevel.ToString();
 
         if (Life <= 0)
         {
