@@ -31,7 +31,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_TheLoadingSceneLoadsTheGameSceneWhichOpensOnTheMainMenu()
+    public void TheLoadingSceneLoadsTheGameSceneWhichOpensOnTheMainMenu()
     {
         var status = NewGame();
 
@@ -41,7 +41,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J2_StartPausePlayAndBackToTheMenu()
+    public void StartPausePlayAndBackToTheMenu()
     {
         NewGame();
 
@@ -56,7 +56,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_TheBallRollsSteersALaneAndScores()
+    public void TheBallRollsSteersALaneAndScores()
     {
         NewGame();
 
@@ -72,7 +72,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_EveryThirdSpawnIsALevelGatePassingItRaisesTheLevelAndTheSpeedFollows()
+    public void EveryThirdSpawnIsALevelGatePassingItRaisesTheLevelAndTheSpeedFollows()
     {
         NewGame();
         Assert.Equal(100, UnityEngine.Object.FindObjectOfType<Gems>().transform.parent.position.z);
@@ -100,7 +100,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J5_AGemAddsToTheSavedTotalAndScoreWithACompliment_AMissResetsTheStreak()
+    public void AGemAddsToTheSavedTotalAndScoreWithACompliment_AMissResetsTheStreak()
     {
         NewGame();
 
@@ -133,7 +133,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_ACrashTakesTheLifeAReviveRollsOnFromTheCheckpointASecondCrashEndsTheGame()
+    public void ACrashTakesTheLifeAReviveRollsOnFromTheCheckpointASecondCrashEndsTheGame()
     {
         NewGame();
 
@@ -154,7 +154,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_RecordsOnlyRiseAndRResetsThem()
+    public void RecordsOnlyRiseAndRResetsThem()
     {
         PlayerPrefs.SetFloat("HighScore", 100);
         NewGame();
@@ -164,7 +164,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_SettingsTogglesSwitchTheirUIAreSavedAndTakeEffect()
+    public void SettingsTogglesSwitchTheirUIAreSavedAndTakeEffect()
     {
         NewGame();
 
@@ -181,7 +181,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_OnAFirstRunTheTutorialHoldsTheBallThroughItsStepsAndLaterRunsSkipIt()
+    public void OnAFirstRunTheTutorialHoldsTheBallThroughItsStepsAndLaterRunsSkipIt()
     {
         NewGame(tutorialDone: false);
 
@@ -203,7 +203,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_APickedBallShowsItsMeshAloneAndIsKeptAcrossRuns()
+    public void APickedBallShowsItsMeshAloneAndIsKeptAcrossRuns()
     {
         NewGame();
 
@@ -214,7 +214,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_ObstaclesAndSceneryMoveAsTheBallNearsAndWhatFallsBehindIsDestroyed()
+    public void ObstaclesAndSceneryMoveAsTheBallNearsAndWhatFallsBehindIsDestroyed()
     {
         NewGame();
         var finger = Game.Objects["MenuFinger"].transform.position;
@@ -230,7 +230,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J12_TheBannerAndTheInterstitialAreRequestedWhenTheGameSceneStarts()
+    public void TheBannerAndTheInterstitialAreRequestedWhenTheGameSceneStarts()
     {
         NewGame();
 
@@ -239,7 +239,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J13_TheRateButtonOpensTheStoreAddress()
+    public void TheRateButtonOpensTheStoreAddress()
     {
         NewGame();
         Game.Play("Rate");
@@ -248,7 +248,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J14_HelloNewbieIsCompletedOnceTheBallRolls()
+    public void HelloNewbieIsCompletedOnceTheBallRolls()
     {
         NewGame();
 
